@@ -1447,6 +1447,7 @@ namespace DrinkingGame
 
         void ReturnHomeButtonClicked(object sender, EventArgs e)
         {
+            eventTracker.SendEvent("ended_game", Game.EndGameInfo());
             Game.ResetWithPlayersNames();
             Navigation.PushAsync(new HomePage());
         }

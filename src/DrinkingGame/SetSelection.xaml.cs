@@ -99,7 +99,7 @@ namespace DrinkingGame
             {
                 IsBasicSetSelected = true;
                 Frame BasicSetFrame = this.FindByName<Frame>("BasicSetFrame");
-                BasicSetFrame.BackgroundColor = Color.FromHex("#fffffff");
+                BasicSetFrame.BackgroundColor = Color.FromHex("#ffffff");
 
                 RoundedButton StartButton = this.FindByName<RoundedButton>("StartButton");
                 StartButton.BackgroundColor = Color.FromHex("703299");

@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.XmlnsDefinition("http://xamarin.com/schemas/2014/forms", "DrinkingGame")]
+
 namespace DrinkingGame
 {
     public class RoundedSmallButton : Xamarin.Forms.Button
@@ -16,6 +18,11 @@ namespace DrinkingGame
     }
 
     public class FullFrameButton : Xamarin.Forms.Button
+    {
+
+    }
+
+    public class TitleLabel : Xamarin.Forms.Label
     {
 
     }

@@ -1,10 +1,8 @@
 // Stand-in for Xamarin.Forms: a plain object model that the pages build and change. It renders nothing;
 // the host stand-in (stubs/DrinkingGame.Droid) shows it as text and the tests read it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 
 namespace Xamarin.Forms
@@ -28,7 +26,7 @@ namespace Xamarin.Forms
         static readonly List<(TimeSpan Due, long Order, TimeSpan Interval, Func<bool> Callback)> timers = new();
         static long order;
 
-        public static TimeSpan Now { get; private set; }
+        static TimeSpan Now;
 
         internal static void Reset()
         {
@@ -213,7 +211,7 @@ namespace Xamarin.Forms
     }
 
     [Flags]
-    public enum AbsoluteLayoutFlags { None = 0, XProportional = 1, YProportional = 2, WidthProportional = 4, HeightProportional = 8, PositionProportional = 3, SizeProportional = 12, All = 15 }
+    public enum AbsoluteLayoutFlags { None = 0, All = 15 }
 
     public class AbsoluteLayout : Layout<View>
     {
@@ -237,16 +235,11 @@ namespace Xamarin.Forms
     public class ScrollView : Layout
     {
         public View Content { get; set; }
-        public double ScrollX { get; private set; }
 
-        public Task ScrollToAsync(double x, double y, bool animated)
-        {
-            ScrollX = x;
-            return Task.CompletedTask;
-        }
+        public Task ScrollToAsync(double x, double y, bool animated) => Task.CompletedTask;
     }
 
-    public enum FontAttributes { None, Bold, Italic }
+    public enum FontAttributes { None, Bold }
 
     public class Button : View
     {
@@ -280,7 +273,7 @@ namespace Xamarin.Forms
         public bool Focus() => true;
     }
 
-    public enum Aspect { AspectFit, AspectFill, Fill }
+    public enum Aspect { AspectFit, Fill }
 
     public class Image : View
     {
@@ -417,7 +410,6 @@ namespace Xamarin.Forms
 
         public static readonly Color Default = new Color(-1, -1, -1, -1);
         public static readonly Color White = new Color(1, 1, 1);
-        public static readonly Color Black = new Color(0, 0, 0);
 
         // "#rgb", "#argb", "#rrggbb" or "#aarrggbb", the '#' optional; any other length gives Default.
         public static Color FromHex(string hex)
@@ -470,7 +462,7 @@ namespace Xamarin.Forms
         }
     }
 
-    public enum GridUnitType { Absolute, Star, Auto }
+    public enum GridUnitType { Absolute, Star }
 
     public struct GridLength
     {
@@ -484,7 +476,6 @@ namespace Xamarin.Forms
         }
 
         public static readonly GridLength Star = new GridLength(1, GridUnitType.Star);
-        public static readonly GridLength Auto = new GridLength(1, GridUnitType.Auto);
     }
 
     public sealed class LayoutOptions
@@ -493,13 +484,10 @@ namespace Xamarin.Forms
 
         LayoutOptions(string name) => this.name = name;
 
-        public static readonly LayoutOptions Start = new("Start");
         public static readonly LayoutOptions Center = new("Center");
-        public static readonly LayoutOptions End = new("End");
         public static readonly LayoutOptions Fill = new("Fill");
         public static readonly LayoutOptions StartAndExpand = new("StartAndExpand");
         public static readonly LayoutOptions CenterAndExpand = new("CenterAndExpand");
-        public static readonly LayoutOptions EndAndExpand = new("EndAndExpand");
         public static readonly LayoutOptions FillAndExpand = new("FillAndExpand");
 
         public override string ToString() => name;

@@ -177,8 +177,6 @@ namespace Xamarin.Forms.Xaml
             }
             if (type == typeof(GridLength))
             {
-                if (text == "Auto")
-                    return GridLength.Auto;
                 return text.EndsWith("*")
                     ? new GridLength(text == "*" ? 1 : Numbers(text.TrimEnd('*'))[0], GridUnitType.Star)
                     : new GridLength(Numbers(text)[0]);

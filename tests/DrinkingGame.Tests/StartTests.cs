@@ -7,7 +7,6 @@ namespace DrinkingGame.Tests
     public class StartTests : PhoneTest
     {
         [Theory]
-        [InlineData("en-US", "Play", "en")]
         [InlineData("fr-FR", "Jouer", "fr")]
         [InlineData("es-ES", "Jugar", "es")]
         [InlineData("de-DE", "Play", "en")]

@@ -940,8 +940,8 @@ namespace DrinkingGame
 
             if (Game.DrawnCards.Count > 0)
             {
-                // Make sure the same card doesn't appear first in a row
-                while (Game.DrawnCards.Last().Number == Game.Cards[0].Number)
+                // Make sure the same card doesn't appear first in a row, unless no other card is left
+                while (Game.DrawnCards.Last().Number == Game.Cards[0].Number && Game.Cards.Any(card => card.Number != Game.DrawnCards.Last().Number))
                 {
                     Game.Cards.Shuffle();
                 }
@@ -949,8 +949,8 @@ namespace DrinkingGame
 
             if (Game.CurrentPlayer.DrawnCards.Count > 0)
             {
-                // Make sure a player doesn't draw the same card twice in a row
-                while (Game.CurrentPlayer.DrawnCards.Last().Number == Game.Cards[0].Number)
+                // Make sure a player doesn't draw the same card twice in a row, unless no other card is left
+                while (Game.CurrentPlayer.DrawnCards.Last().Number == Game.Cards[0].Number && Game.Cards.Any(card => card.Number != Game.CurrentPlayer.DrawnCards.Last().Number))
                 {
                     Game.Cards.Shuffle();
                 }
@@ -969,7 +969,7 @@ namespace DrinkingGame
                 }
             }
 
-            var CurrentCard = Game.Cards[0];
+            var CurrentCard = new Card(Game.Cards[0].Number, Game.Cards[0].Type, Game.Cards[0].Title, Game.Cards[0].Text, Game.Cards[0].Collection, Game.Cards[0].Points, Game.Cards[0].Sips, Game.Cards[0].TargetPlayer, Game.Cards[0].Intensity, Game.Cards[0].Emote);
             Game.DrawnCards.Add(Game.Cards[0]);
             Game.CurrentPlayer.DrawnCards.Add(Game.Cards[0]);
             Game.Cards.RemoveAt(0);

@@ -486,6 +486,7 @@ namespace DrinkingGame
             // Check that the billing service is available
             if (!CrossInAppBilling.IsSupported)
             {
+                HideLoading();
                 return false;
             }
 
@@ -739,6 +740,8 @@ namespace DrinkingGame
             // Check that the billing service is available
             if (!CrossInAppBilling.IsSupported)
             {
+                CheckLocalPurchases();
+                HideLoading();
                 return false;
             }
 

@@ -1,6 +1,6 @@
-// Stand-in for Plugin.InAppBilling: a store that answers unpaid. Connecting succeeds, it has no product info
-// and no purchases, and a purchase comes back as not purchased (null). Only a test's own call to Sell or Own
-// makes it sell or own a product.
+// Stand-in for Plugin.InAppBilling: a store that answers unpaid. Billing is supported, connecting succeeds, it
+// has no product info and no purchases, and a purchase comes back as not purchased (null). Only a test's own call
+// to Sell or Own makes it sell or own a product, and only a test turns billing support off.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -10,7 +10,7 @@ namespace Plugin.InAppBilling
 {
     public static class CrossInAppBilling
     {
-        public static bool IsSupported => true;
+        public static bool IsSupported { get; set; } = true;
         public static InAppBillingImplementation Current { get; } = new InAppBillingImplementation();
     }
 
@@ -25,6 +25,7 @@ namespace Plugin.InAppBilling
 
         internal void Reset()
         {
+            CrossInAppBilling.IsSupported = true;
             forSale.Clear();
             owned.Clear();
         }

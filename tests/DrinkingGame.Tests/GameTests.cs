@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using DrinkingGame.CustomControls.AdMobControl;
 using Plugin.InAppBilling;
 using Plugin.Messaging;
@@ -92,6 +95,37 @@ namespace DrinkingGame.Tests
             Assert.DoesNotContain("@", text);
             Assert.DoesNotContain("(s)", text);
             Assert.Matches(@"drinks 1 sip\.|drinks [23] sips\.", text);
+        }
+
+        [Fact]
+        public void Draw_AfterTheDeckRunsOut_FillsTheCardAfresh()
+        {
+            StartGame();
+            Game.Bonus = 2;
+            Game.Cards = new List<Card> { Game.Cards.First(c => c.Number == 1002) };
+            Tap("DrawButton", "ValidateButton");
+
+            Game.Bonus = 0;
+            Tap("DrawButton");
+            Assert.StartsWith("Destroy someone's ego. Otherwise drink 1 sip.", TextOf("CardText"));
+            Assert.Contains("@", Game.DrawnCards.Single().Text);
+        }
+
+        [Fact]
+        public void Draw_WhenTheRestOfTheDeckIsTheLastCardAgain_DrawsItAnyway()
+        {
+            StartGame();
+            var first = Draw(CardType.TakeSipCard);
+            Tap("ValidateButton");
+            Draw(CardType.GiveSipCard);
+            Tap("ValidateButton");
+            Game.Cards = new List<Card> { first };
+            Assert.True(Task.Run(() => Tap("DrawButton")).Wait(TimeSpan.FromSeconds(5)), "the draw hangs");
+            Tap("ValidateButton");
+
+            Game.Cards = new List<Card> { first };
+            Assert.True(Task.Run(() => Tap("DrawButton")).Wait(TimeSpan.FromSeconds(5)), "the draw hangs");
+            Assert.Equal(first.Title, TextOf("CardTitle"));
         }
 
         [Theory]

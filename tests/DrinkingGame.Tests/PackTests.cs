@@ -95,6 +95,20 @@ namespace DrinkingGame.Tests
         }
 
         [Fact]
+        public void NoBillingOnTheDevice_LoadsTheSavedPurchasesAndHidesTheLoading()
+        {
+            CrossInAppBilling.IsSupported = false;
+            Application.Current.Properties[CardSet.FiestaLocaSet.ToString()] = true;
+            OpenPacks();
+            Assert.False(Find<Frame>("LoadingFrame").IsVisible);
+            Assert.True(Game.InAppPurchases[CardSet.FiestaLocaSet]);
+
+            Tap("SexySetFrame", "BuyButton");
+            Assert.False(Find<Frame>("LoadingFrame").IsVisible);
+            Assert.False(Game.InAppPurchases[CardSet.HotSet]);
+        }
+
+        [Fact]
         public void Start_SendsStartedGameAndOpensTheGame()
         {
             StartGame(3);

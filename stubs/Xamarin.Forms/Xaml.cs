@@ -29,7 +29,7 @@ namespace Xamarin.Forms.Xaml
     class XamlLoader
     {
         static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2009/xaml";
-        static readonly XNamespace Markup = "http://schemas.openxmlmicroformats.org/markup-compatibility/2006";
+        static readonly XNamespace Markup = "http://schemas.openxmlformats.org/markup-compatibility/2006";
         const string FormsXmlns = "http://xamarin.com/schemas/2014/forms";
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

@@ -622,9 +622,9 @@ namespace DrinkingGame
                 cardDeck.Add(new Card(13013, CardType.EventCard, CardTexts.FiestaLocaSet[13013][Game.Language].Title, CardTexts.FiestaLocaSet[13013][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Drunk));
             }
 
-            var count60 = 1;
+            var cursedCardCount = 1;
 
-            for (int index = 0; index < count60; index++)
+            for (int index = 0; index < cursedCardCount; index++)
             {
                 cardDeck.Add(new Card(13014, CardType.CursedCard, CardTexts.FiestaLocaSet[13014][Game.Language].Title, CardTexts.FiestaLocaSet[13014][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Amazed));
             }
@@ -1115,13 +1115,13 @@ namespace DrinkingGame
                     break;
                 case CardType.FriendCard:
                     {
-                        var sips1 = rnd.Next(1, 4);
+                        var friendSips = rnd.Next(1, 4);
                         var rndPlayer = rnd.Next(0, Game.Players.Count);
                         CurrentCard.Text = Game.Players[rndPlayer].Name + " " + CurrentCard.Text;
-                        CurrentCard.Text = CurrentCard.Text.Replace("@", string.Format("{0:D}", sips1 + Game.Bonus));
+                        CurrentCard.Text = CurrentCard.Text.Replace("@", string.Format("{0:D}", friendSips + Game.Bonus));
 
-                        Game.Players[rndPlayer].Sips += sips1 + Game.Bonus;
-                        if (sips1 + Game.Bonus > 1)
+                        Game.Players[rndPlayer].Sips += friendSips + Game.Bonus;
+                        if (friendSips + Game.Bonus > 1)
                             CurrentCard.Text = CurrentCard.Text.Replace("(s)", "s");
                         else
                             CurrentCard.Text = CurrentCard.Text.Replace("(s)", "");
@@ -1147,16 +1147,16 @@ namespace DrinkingGame
                                     break;
                             }
 
-                            Game.Players[rndPlayer1].Sips += sips1 + Game.Bonus;
+                            Game.Players[rndPlayer1].Sips += friendSips + Game.Bonus;
                         }
 
                         break;
                     }
                 case CardType.BattleCard:
-                    var sips2 = rnd.Next(1, 4);
+                    var battleSips = rnd.Next(1, 4);
                     CurrentCard.Text = Game.CurrentPlayer.Name + " " + CurrentCard.Text;
-                    CurrentCard.Text = CurrentCard.Text.Replace("@", string.Format("{0:D}", sips2 + Game.Bonus));
-                    if (sips2 + Game.Bonus > 1)
+                    CurrentCard.Text = CurrentCard.Text.Replace("@", string.Format("{0:D}", battleSips + Game.Bonus));
+                    if (battleSips + Game.Bonus > 1)
                         CurrentCard.Text = CurrentCard.Text.Replace("(s)", "s");
                     else
                         CurrentCard.Text = CurrentCard.Text.Replace("(s)", "");
@@ -1190,10 +1190,10 @@ namespace DrinkingGame
                     CurrentCard.Text = CurrentCard.Text.Replace("(3)", string.Format("{0:D}", Game.Players[royaleplayer3].Name));
                     break;
                 case CardType.MysteryBoxSexyCard:
-                    var mystery1 = rnd.Next(1, 4);
+                    var mysterySips = rnd.Next(1, 4);
                     CurrentCard.Text = Game.CurrentPlayer.Name + " " + CurrentCard.Text;
-                    CurrentCard.Text = CurrentCard.Text.Replace("@", string.Format("{0:D}", mystery1 + Game.Bonus));
-                    if (mystery1 + Game.Bonus > 1)
+                    CurrentCard.Text = CurrentCard.Text.Replace("@", string.Format("{0:D}", mysterySips + Game.Bonus));
+                    if (mysterySips + Game.Bonus > 1)
                         CurrentCard.Text = CurrentCard.Text.Replace("(s)", "s");
                     else
                         CurrentCard.Text = CurrentCard.Text.Replace("(s)", "");

@@ -309,7 +309,7 @@ namespace DrinkingGame
                 {
                     { "fr", new CardContent("Maitre des questions", "Tu es désormais les maitre des questions, jusqu'à ce qu'un autre joueur tire cette carte. Chaque fois que tu poses une question à un joueur et qu'il te répond, il boit @ gorgée(s).") },
                     { "es", new CardContent("Maestro de las preguntas", "Eres el maestro de las preguntas, hasta que alguién robe esta carta. Cada vez que preguntas algo a un jugador, si te contesta, él/ella toma @ sorbo(s).") },
-                    { "en", new CardContent("Master of questions", "You are now the master of thumbs, until someone draws this card again. Everytime that you ask a question to a player, if he/she answers, he/she drinks @ sip(s).") }
+                    { "en", new CardContent("Master of questions", "You are now the master of questions, until someone draws this card again. Everytime that you ask a question to a player, if he/she answers, he/she drinks @ sip(s).") }
                 }
             },
             {
@@ -405,7 +405,7 @@ namespace DrinkingGame
                 {
                     { "fr", new CardContent("En cascade", "Tu commences à boire, puis le joueur à ta droite démarre, puis celui à sa droite, etc. Interdit d'arrêter avant que le joueur qui te précède ne s'arrête.") },
                     { "es", new CardContent("Cascada", "Empiezas a tomar, después el jugador a tu derecha empieza, después él a su derecha, etc. Prohibido pararse antes de que el jugador antes de ti se pare.") },
-                    { "en", new CardContent("Waterfall", "You start drinking, then the player on your left starts, then the player on his right, etc. Forbidden to stop until the player before you stops.") }
+                    { "en", new CardContent("Waterfall", "You start drinking, then the player on your right starts, then the player on his right, etc. Forbidden to stop until the player before you stops.") }
                 }
             },
             {
@@ -680,8 +680,8 @@ namespace DrinkingGame
                 13012, new Dictionary<string, CardContent>
                 {
                     { "fr", new CardContent("Regrets", "Ceux qui ont déjà couché avec quelqu'un qu'ils trouvaient moche boivent @ gorgée(s).") },
-                    { "es", new CardContent("Mi cabeza", "Los que han tenido sexo con alguién que les parecía feo toman @ sorbo(s).") },
-                    { "en", new CardContent("My head", "Those who had sex with someone they thought was ugly drink @ sip(s).") }
+                    { "es", new CardContent("Arrepentimientos", "Los que han tenido sexo con alguién que les parecía feo toman @ sorbo(s).") },
+                    { "en", new CardContent("Regrets", "Those who had sex with someone they thought was ugly drink @ sip(s).") }
                 }
             },
             {

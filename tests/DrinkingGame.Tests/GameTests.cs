@@ -73,6 +73,15 @@ namespace DrinkingGame.Tests
         }
 
         [Fact]
+        public void CardTexts_AgreeWithTheirTitles()
+        {
+            Assert.Contains("master of questions", CardTexts.BasicSet[2018]["en"].Text);
+            Assert.Contains("player on your right starts", CardTexts.BasicSet[3012]["en"].Text);
+            Assert.Equal("Regrets", CardTexts.FiestaLocaSet[13012]["en"].Title);
+            Assert.Equal("Arrepentimientos", CardTexts.FiestaLocaSet[13012]["es"].Title);
+        }
+
+        [Fact]
         public void DrawnCard_FillsSipsWithTheBonusThePluralAndTheNames()
         {
             StartGame(3);

@@ -253,67 +253,67 @@ namespace DrinkingGame
                 cardDeck.Add(new Card(1018, CardType.DareCard, CardTexts.BasicSet[1018][Game.Language].Title, CardTexts.BasicSet[1018][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(2001, CardType.RuleCard, CardTexts.BasicSet[2001][Game.Language].Title, CardTexts.BasicSet[2001][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2002, CardType.RuleCard, CardTexts.BasicSet[2002][Game.Language].Title, CardTexts.BasicSet[2002][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(2003, CardType.RuleCard, CardTexts.BasicSet[2003][Game.Language].Title, CardTexts.BasicSet[2003][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(2004, CardType.RuleCard, CardTexts.BasicSet[2004][Game.Language].Title, CardTexts.BasicSet[2004][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2005, CardType.RuleCard, CardTexts.BasicSet[2005][Game.Language].Title, CardTexts.BasicSet[2005][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Drunk));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2006, CardType.RuleCard, CardTexts.BasicSet[2006][Game.Language].Title, CardTexts.BasicSet[2006][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Drunk));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(2007, CardType.RuleCard, CardTexts.BasicSet[2007][Game.Language].Title, CardTexts.BasicSet[2007][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2008, CardType.RuleCard, CardTexts.BasicSet[2008][Game.Language].Title, CardTexts.BasicSet[2008][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2009, CardType.RuleCard, CardTexts.BasicSet[2009][Game.Language].Title, CardTexts.BasicSet[2009][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2010, CardType.RuleCard, CardTexts.BasicSet[2010][Game.Language].Title, CardTexts.BasicSet[2010][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2011, CardType.RuleCard, CardTexts.BasicSet[2011][Game.Language].Title, CardTexts.BasicSet[2011][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2012, CardType.RuleCard, CardTexts.BasicSet[2012][Game.Language].Title, CardTexts.BasicSet[2012][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(2013, CardType.RuleCard, CardTexts.BasicSet[2013][Game.Language].Title, CardTexts.BasicSet[2013][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Amazed));
             }
@@ -328,37 +328,37 @@ namespace DrinkingGame
                 cardDeck.Add(new Card(2015, CardType.RuleCard, CardTexts.BasicSet[2015][Game.Language].Title, CardTexts.BasicSet[2015][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Laughing));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2016, CardType.RuleCard, CardTexts.BasicSet[2016][Game.Language].Title, CardTexts.BasicSet[2016][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2017, CardType.RuleCard, CardTexts.BasicSet[2017][Game.Language].Title, CardTexts.BasicSet[2017][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(2018, CardType.RuleCard, CardTexts.BasicSet[2018][Game.Language].Title, CardTexts.BasicSet[2018][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(3001, CardType.EventCard, CardTexts.BasicSet[3001][Game.Language].Title, CardTexts.BasicSet[3001][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(3002, CardType.EventCard, CardTexts.BasicSet[3002][Game.Language].Title, CardTexts.BasicSet[3002][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(3003, CardType.EventCard, CardTexts.BasicSet[3003][Game.Language].Title, CardTexts.BasicSet[3003][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(3004, CardType.EventCard, CardTexts.BasicSet[3004][Game.Language].Title, CardTexts.BasicSet[3004][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
@@ -411,40 +411,40 @@ namespace DrinkingGame
             // New Year
             if (DateTime.Now.Day == 1 && DateTime.Now.Month == 1)
             {
-                for (int index = 0; index < rnd.Next(4, 8); index++)
+                for (int index = 0, count = rnd.Next(4, 8); index < count; index++)
                 {
                     cardDeck.Add(new Card(3014, CardType.EventCard, CardTexts.BasicSet[3014][Game.Language].Title, CardTexts.BasicSet[3014][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 1, CardEmote.NewYear));
                 }
             }
 
-            for (int index = 0; index < rnd.Next(2, 6); index++)
+            for (int index = 0, count = rnd.Next(2, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(4001, CardType.FriendCard, CardTexts.BasicSet[4001][Game.Language].Title, CardTexts.BasicSet[4001][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Laughing));
             }
 
-            for (int index = 0; index < rnd.Next(5, 10); index++)
+            for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
             {
                 cardDeck.Add(new Card(5001, CardType.BattleCard, CardTexts.BasicSet[5001][Game.Language].Title, CardTexts.BasicSet[5001][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(4, 8); index++)
+            for (int index = 0, count = rnd.Next(4, 8); index < count; index++)
             {
                 cardDeck.Add(new Card(5003, CardType.FriendBoxCard, CardTexts.BasicSet[5003][Game.Language].Title, CardTexts.BasicSet[5003][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(4, 7); index++)
+            for (int index = 0, count = rnd.Next(4, 7); index < count; index++)
             {
                 cardDeck.Add(new Card(5004, CardType.MysteryBoxDrinkCard, CardTexts.BasicSet[5004][Game.Language].Title, CardTexts.BasicSet[5004][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(5, 10); index++)
+            for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
             {
                 cardDeck.Add(new Card(5005, CardType.RussianRouletteCard, CardTexts.BasicSet[5005][Game.Language].Title, CardTexts.BasicSet[5005][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.Amazed));
             }
 
             if (Game.Players.Count >= 4)
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(5006, CardType.BattleRoyaleCard, CardTexts.BasicSet[5006][Game.Language].Title, CardTexts.BasicSet[5006][Game.Language].Text, CardSet.BasicSet, 0, 1, 0, 0, CardEmote.BattleRoyale));
                 }
@@ -458,7 +458,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(10001, CardType.DareCard, CardTexts.FiestaLocaSet[10001][Game.Language].Title, CardTexts.FiestaLocaSet[10001][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -466,7 +466,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(10002, CardType.DareCard, CardTexts.FiestaLocaSet[10002][Game.Language].Title, CardTexts.FiestaLocaSet[10002][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Drunk));
                 }
@@ -492,14 +492,14 @@ namespace DrinkingGame
                 cardDeck.Add(new Card(11004, CardType.DareCard, CardTexts.FiestaLocaSet[11004][Game.Language].Title, CardTexts.FiestaLocaSet[11004][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Laughing));
             }
 
-            for (int index = 0; index < rnd.Next(1, 5); index++)
+            for (int index = 0, count = rnd.Next(1, 5); index < count; index++)
             {
                 cardDeck.Add(new Card(11005, CardType.DareCard, CardTexts.FiestaLocaSet[11005][Game.Language].Title, CardTexts.FiestaLocaSet[11005][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
             }
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(12001, CardType.RuleCard, CardTexts.FiestaLocaSet[12001][Game.Language].Title, CardTexts.FiestaLocaSet[12001][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -507,7 +507,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(12002, CardType.RuleCard, CardTexts.FiestaLocaSet[12002][Game.Language].Title, CardTexts.FiestaLocaSet[12002][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -515,7 +515,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(12003, CardType.RuleCard, CardTexts.FiestaLocaSet[12003][Game.Language].Title, CardTexts.FiestaLocaSet[12003][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -523,7 +523,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(12004, CardType.RuleCard, CardTexts.FiestaLocaSet[12004][Game.Language].Title, CardTexts.FiestaLocaSet[12004][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Drunk));
                 }
@@ -531,7 +531,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(12005, CardType.RuleCard, CardTexts.FiestaLocaSet[12005][Game.Language].Title, CardTexts.FiestaLocaSet[12005][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Drunk));
                 }
@@ -539,7 +539,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(12006, CardType.RuleCard, CardTexts.FiestaLocaSet[12006][Game.Language].Title, CardTexts.FiestaLocaSet[12006][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -588,7 +588,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(13008, CardType.EventCard, CardTexts.FiestaLocaSet[13008][Game.Language].Title, CardTexts.FiestaLocaSet[13008][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -596,7 +596,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(13009, CardType.EventCard, CardTexts.FiestaLocaSet[13009][Game.Language].Title, CardTexts.FiestaLocaSet[13009][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -607,7 +607,7 @@ namespace DrinkingGame
                 cardDeck.Add(new Card(13010, CardType.EventCard, CardTexts.FiestaLocaSet[13010][Game.Language].Title, CardTexts.FiestaLocaSet[13010][Game.Language].Text, CardSet.FiestaLocaSet, 0, 2, 0, 1, CardEmote.Amazed));
             }
 
-            for (int index = 0; index < rnd.Next(1, 6); index++)
+            for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(13011, CardType.EventCard, CardTexts.FiestaLocaSet[13011][Game.Language].Title, CardTexts.FiestaLocaSet[13011][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Basic));
             }
@@ -631,20 +631,20 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(4, 7); index++)
+                for (int index = 0, count = rnd.Next(4, 7); index < count; index++)
                 {
                     cardDeck.Add(new Card(15001, CardType.MysteryBoxDrinkCard, CardTexts.FiestaLocaSet[15001][Game.Language].Title, CardTexts.FiestaLocaSet[15001][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Amazed));
                 }
             }
 
-            for (int index = 0; index < rnd.Next(4, 8); index++)
+            for (int index = 0, count = rnd.Next(4, 8); index < count; index++)
             {
                 cardDeck.Add(new Card(15002, CardType.SpeedTestCard, CardTexts.FiestaLocaSet[15002][Game.Language].Title, CardTexts.FiestaLocaSet[15002][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Amazed));
             }
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(15003, CardType.RussianRouletteCard, CardTexts.FiestaLocaSet[15003][Game.Language].Title, CardTexts.FiestaLocaSet[15003][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.Amazed));
                 }
@@ -652,7 +652,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet) && Game.Players.Count >= 4)
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(15004, CardType.BattleRoyaleCard, CardTexts.FiestaLocaSet[15004][Game.Language].Title, CardTexts.FiestaLocaSet[15004][Game.Language].Text, CardSet.FiestaLocaSet, 0, 1, 0, 1, CardEmote.BattleRoyale));
                 }
@@ -665,7 +665,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(20001, CardType.DareCard, CardTexts.SexySet[20001][Game.Language].Title, CardTexts.SexySet[20001][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -673,7 +673,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(20002, CardType.DareCard, CardTexts.SexySet[20002][Game.Language].Title, CardTexts.SexySet[20002][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Drunk));
                 }
@@ -748,7 +748,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(22001, CardType.RuleCard, CardTexts.SexySet[22001][Game.Language].Title, CardTexts.SexySet[22001][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -756,7 +756,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(22002, CardType.RuleCard, CardTexts.SexySet[22002][Game.Language].Title, CardTexts.SexySet[22002][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -764,7 +764,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(22003, CardType.RuleCard, CardTexts.SexySet[22003][Game.Language].Title, CardTexts.SexySet[22003][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -772,7 +772,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(22004, CardType.RuleCard, CardTexts.SexySet[22004][Game.Language].Title, CardTexts.SexySet[22004][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Drunk));
                 }
@@ -780,7 +780,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(22005, CardType.RuleCard, CardTexts.SexySet[22005][Game.Language].Title, CardTexts.SexySet[22005][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Drunk));
                 }
@@ -788,7 +788,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 6); index++)
+                for (int index = 0, count = rnd.Next(1, 6); index < count; index++)
                 {
                     cardDeck.Add(new Card(22006, CardType.RuleCard, CardTexts.SexySet[22006][Game.Language].Title, CardTexts.SexySet[22006][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Basic));
                 }
@@ -815,7 +815,7 @@ namespace DrinkingGame
                 }
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(23004, CardType.EventCard, CardTexts.SexySet[23004][Game.Language].Title, CardTexts.SexySet[23004][Game.Language].Text, CardSet.HotSet, 0, 2, 0, 1, CardEmote.Sexy));
             }
@@ -855,7 +855,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(23011, CardType.EventCard, CardTexts.SexySet[23011][Game.Language].Title, CardTexts.SexySet[23011][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Amazed));
                 }
@@ -863,35 +863,35 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(1, 4); index++)
+                for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
                 {
                     cardDeck.Add(new Card(23012, CardType.EventCard, CardTexts.SexySet[23012][Game.Language].Title, CardTexts.SexySet[23012][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Amazed));
                 }
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(23013, CardType.EventCard, CardTexts.SexySet[23013][Game.Language].Title, CardTexts.SexySet[23013][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 2, CardEmote.Sexy));
             }
 
-            for (int index = 0; index < rnd.Next(3, 9); index++)
+            for (int index = 0, count = rnd.Next(3, 9); index < count; index++)
             {
                 cardDeck.Add(new Card(23014, CardType.EventCard, CardTexts.SexySet[23014][Game.Language].Title, CardTexts.SexySet[23014][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 2, CardEmote.Sexy));
             }
 
-            for (int index = 0; index < rnd.Next(1, 4); index++)
+            for (int index = 0, count = rnd.Next(1, 4); index < count; index++)
             {
                 cardDeck.Add(new Card(23015, CardType.EventCard, CardTexts.SexySet[23015][Game.Language].Title, CardTexts.SexySet[23015][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Sexy));
             }
 
-            for (int index = 0; index < rnd.Next(2, 6); index++)
+            for (int index = 0, count = rnd.Next(2, 6); index < count; index++)
             {
                 cardDeck.Add(new Card(25001, CardType.MysteryBoxSexyCard, CardTexts.SexySet[25001][Game.Language].Title, CardTexts.SexySet[25001][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Sexy));
             }
 
             if(!Game.Sets.Contains(CardSet.BasicSet))
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(25002, CardType.RussianRouletteCard, CardTexts.SexySet[25002][Game.Language].Title, CardTexts.SexySet[25002][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.Amazed));
                 }
@@ -899,7 +899,7 @@ namespace DrinkingGame
 
             if(!Game.Sets.Contains(CardSet.BasicSet) && Game.Players.Count >= 4)
             {
-                for (int index = 0; index < rnd.Next(5, 10); index++)
+                for (int index = 0, count = rnd.Next(5, 10); index < count; index++)
                 {
                     cardDeck.Add(new Card(25003, CardType.BattleRoyaleCard, CardTexts.SexySet[25003][Game.Language].Title, CardTexts.SexySet[25003][Game.Language].Text, CardSet.HotSet, 0, 1, 0, 1, CardEmote.BattleRoyale));
                 }

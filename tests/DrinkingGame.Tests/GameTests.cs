@@ -73,6 +73,23 @@ namespace DrinkingGame.Tests
         }
 
         [Fact]
+        public void Deck_DrawsEachCardsCountOnceOverItsWholeRange()
+        {
+            StartGame();
+            var game = (GameField)Shown;
+            var decksWith9Duels = 0;
+            for (int i = 0; i < 300; i++)
+            {
+                game.InitGame();
+                if (Game.Cards.Count(c => c.Number == 5001) == 9)
+                    decksWith9Duels++;
+            }
+
+            // 5 to 9 duels alike: a fifth of the decks hold 9.
+            Assert.InRange(decksWith9Duels, 30, 90);
+        }
+
+        [Fact]
         public void CardTexts_AgreeWithTheirTitles()
         {
             Assert.Contains("master of questions", CardTexts.BasicSet[2018]["en"].Text);

@@ -1449,7 +1449,7 @@ namespace DrinkingGame
         {
             eventTracker.SendEvent("ended_game", Game.EndGameInfo());
             Game.ResetWithPlayersNames();
-            Navigation.PushAsync(new HomePage());
+            Navigation.PopToRootAsync();
         }
 
         void SuggestionButtonClicked(object sender, EventArgs e)

@@ -322,6 +322,7 @@ namespace Xamarin.Forms
     {
         Task PushAsync(Page page);
         Task<Page> PopAsync(bool animated);
+        Task PopToRootAsync();
         Task PushModalAsync(Page page);
         Task<Page> PopModalAsync();
     }
@@ -354,6 +355,8 @@ namespace Xamarin.Forms
 
         public Task<Page> PopAsync(bool animated) =>
             Task.FromResult(stack.Count > 1 ? Change(() => stack.RemoveAt(stack.Count - 1)) : null);
+
+        public Task PopToRootAsync() => Task.FromResult(stack.Count > 1 ? Change(() => stack.RemoveRange(1, stack.Count - 1)) : null);
 
         public Task PushModalAsync(Page page) => Task.FromResult(Change(() => modalStack.Add(page)));
 

@@ -219,6 +219,8 @@ namespace DrinkingGame.Tests
             Assert.Equal(1, parameters["drawn_cards_total"]);
             Assert.Empty(Game.Sets);
             Assert.Equal(2, Game.Players.Count);
+            Back();
+            Assert.IsType<HomePage>(Shown);
         }
 
         [Fact]

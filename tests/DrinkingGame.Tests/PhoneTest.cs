@@ -52,6 +52,9 @@ namespace DrinkingGame.Tests
 
         protected static System.Collections.Generic.IEnumerable<View> Visible() => Phone.Visible();
 
+        // The phone's back button.
+        protected static void Back() => Shown.Navigation.PopAsync(true);
+
         protected static void Wait(double seconds) => Clock.Advance(TimeSpan.FromSeconds(seconds));
 
         protected static (string Title, string Message, string Cancel) LastAlert => Page.Alerts.Last();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DrinkingGame.Utils;
@@ -47,7 +48,8 @@ namespace DrinkingGame
             Device.StartTimer(TimeSpan.FromSeconds(4), () =>
             {
                 Game.Battle.BattleFinished = false;
-                Navigation.PopAsync(true);
+                if (Navigation.NavigationStack.Last() == this)
+                    Navigation.PopAsync(true);
                 return false;
             });
         }

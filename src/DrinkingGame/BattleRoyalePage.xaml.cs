@@ -52,7 +52,8 @@ namespace DrinkingGame
         {
             Device.StartTimer(TimeSpan.FromSeconds(4), () =>
             {
-                Navigation.PopAsync(true);
+                if (Navigation.NavigationStack.Last() == this)
+                    Navigation.PopAsync(true);
                 return false;
             });
         }

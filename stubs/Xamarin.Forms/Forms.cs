@@ -320,6 +320,7 @@ namespace Xamarin.Forms
 
     public interface INavigation
     {
+        IReadOnlyList<Page> NavigationStack { get; }
         Task PushAsync(Page page);
         Task<Page> PopAsync(bool animated);
         Task PopToRootAsync();
@@ -339,6 +340,8 @@ namespace Xamarin.Forms
 
         // The page on show: the top modal page, else the top of the stack.
         public Page PageOnShow => modalStack.Count > 0 ? modalStack[^1] : stack[^1];
+
+        public IReadOnlyList<Page> NavigationStack => stack;
 
         public static void SetHasNavigationBar(BindableObject page, bool value) => page.Attached["NavigationPage.HasNavigationBar"] = value;
 

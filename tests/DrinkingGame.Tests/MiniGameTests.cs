@@ -69,6 +69,20 @@ namespace DrinkingGame.Tests
         }
 
         [Fact]
+        public void MysteryVictim_BackBeforeTheBoxClosesStaysOnTheGame()
+        {
+            StartGame();
+            OpenCard(CardType.MysteryBoxDrinkCard);
+            Tap("MysteryBox2Button");
+            Wait(3);
+            Tap("MysteryBox3Button");
+
+            Back();
+            Wait(4);
+            Assert.IsType<GameField>(Shown);
+        }
+
+        [Fact]
         public void KissBox_GivesAKissZone()
         {
             CrossInAppBilling.Current.Sell(SexyId, "0,99 €");
@@ -113,6 +127,10 @@ namespace DrinkingGame.Tests
             Assert.Equal("You drink 5 sips", TextOf("PlayerButton"));
             Wait(3.9);
             Assert.Equal("You drink 5 sips", TextOf("PlayerButton"));
+
+            Back();
+            Wait(0.1);
+            Assert.IsType<GameField>(Shown);
         }
 
         [Fact]

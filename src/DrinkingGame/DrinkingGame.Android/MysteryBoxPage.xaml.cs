@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DrinkingGame.Utils;
@@ -64,7 +65,8 @@ namespace DrinkingGame
 		{
 			Device.StartTimer(TimeSpan.FromSeconds(4), () =>
 			{
-				Navigation.PopAsync(true);
+				if (Navigation.NavigationStack.Last() == this)
+					Navigation.PopAsync(true);
 				return false;
 			});
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Diagnostics;
@@ -48,7 +49,8 @@ namespace DrinkingGame
 		{
 			Device.StartTimer(TimeSpan.FromSeconds(4), () =>
 			{
-				Navigation.PopAsync(true);
+				if (Navigation.NavigationStack.Last() == this)
+					Navigation.PopAsync(true);
 				return false;
 			});
 		}

@@ -299,9 +299,13 @@ namespace DrinkingGame
 
             var txtInput = new Entry { Text = currentName };
 
+            var answered = false;
             var btnOk = new Xamarin.Forms.Button { Text = "Ok", WidthRequest = 100, BackgroundColor = Color.FromHex("#239954"), TextColor = Color.White };
             btnOk.Clicked += async (s, e) =>
             {
+                if (answered)
+                    return;
+                answered = true;
                 // close page
                 string result = txtInput.Text;
                 await navigation.PopModalAsync();
@@ -312,6 +316,9 @@ namespace DrinkingGame
             var btnCancel = new Xamarin.Forms.Button { Text = "Cancel", WidthRequest = 100, BackgroundColor = Color.FromHex("#2ecc71"), TextColor = Color.White };
             btnCancel.Clicked += async (s, e) =>
             {
+                if (answered)
+                    return;
+                answered = true;
                 await navigation.PopModalAsync();
                 tcs.SetResult(null);
             };
@@ -319,6 +326,9 @@ namespace DrinkingGame
             var btnDelete = new Xamarin.Forms.Button { Text = "Delete", WidthRequest = 100, BackgroundColor = Color.FromHex("#cc392e"), TextColor = Color.White };
             btnDelete.Clicked += async (s, e) =>
             {
+                if (answered)
+                    return;
+                answered = true;
                 // remove the player, then close page
                 DeletePlayer(playerStack, playerIndex, players, playerCount);
                 await navigation.PopModalAsync();

@@ -77,6 +77,17 @@ namespace DrinkingGame.Tests
         }
 
         [Fact]
+        public void Players_ASecondTapWhileTheDialogClosesDoesNothing()
+        {
+            Tap("PlayButton", "CloseButton", "+", "Player 3");
+            var delete = Visible().OfType<Button>().Single(b => b.Text == "Delete");
+            delete.SendClicked();
+            delete.SendClicked();
+
+            Assert.Equal(new[] { "Player 1", "Player 2", "+" }, PlayerNames());
+        }
+
+        [Fact]
         public void ReturningHome_KeepsThePlayersNames()
         {
             Tap("PlayButton", "CloseButton", "Player 1");

@@ -71,8 +71,7 @@ namespace DrinkingGame
 
             if (showMessage)
                 ShowNewYearInfo();
-
-            if (Xamarin.Essentials.VersionTracking.IsFirstLaunchForVersion("1.1.0"))
+            else if (Xamarin.Essentials.VersionTracking.IsFirstLaunchForVersion("1.1.0"))
                 ShowNewBattleRoyaleInfo();
         }
 

@@ -722,9 +722,12 @@ namespace DrinkingGame
 
         public async Task<bool> GetPurchaseInfo()
         {
+            var errorTitle = "Error";
+
             switch (Game.Language)
             {
                 case "fr":
+                    errorTitle = "Erreur";
                     ShowLoading("Chargement...");
                     break;
 
@@ -830,6 +833,11 @@ namespace DrinkingGame
 
                 if (string.IsNullOrWhiteSpace(message))
                     return false;
+
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    DisplayAlert(errorTitle, message, "Ok");
+                });
             }
             catch (Exception)
             {
